@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class SceneFour : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+        if (Input.GetKey(KeyCode.Escape))
+        {
+            Application.LoadLevel(Application.loadedLevel - 1);
+        }
+	}
+}

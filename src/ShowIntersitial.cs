@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ShowIntersitial : MonoBehaviour {
+
+	/// <summary>
+	/// Only logs the click; it shows nothing.
+	/// </summary>
+	void OnMouseDown () {
+        Debug.Log("yes baby");
+    }
+}
