@@ -64,7 +64,7 @@ public class Event_Call_MakeUp : MonoBehaviour
         GameObject.Find("towel_folded").GetComponent<BoxCollider>().enabled = true;
         GameObject.Find("towel_folded").GetComponent<Drag>().shouldDrag = true;
         GameObject Water_Drops_ = FindObjectOfType<SceneOne>().Water_Drops;
-        FindObjectOfType<SceneOne>().lemon_Maske.SetActive(false);
+        FindObjectOfType<SceneOne>().strawberry_Maske.SetActive(false);
         for (int d = 0; d < Water_Drops_.transform.childCount; d++)
         {
             Water_Drops_.transform.GetChild(d).gameObject.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);

@@ -6,7 +6,8 @@ using Xunit;
 // The engine's state is static, so the tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// The host's part for the tests: opens a level built by the test, makes named objects, and reads the console.
+// The host's part for the tests: opens a level built by the test, makes named objects, moves the mouse,
+// delivers trigger contacts and reads the console.
 static class Make
 {
     public static void Open(int level, Action build)
@@ -22,6 +23,18 @@ static class Make
         return go.GetComponent<T>() ?? go.AddComponent<T>();
     }
 
+    // count children of parent, tagged tag, each holding the given components.
+    public static GameObject[] Children(GameObject parent, int count, string tag, params Type[] types)
+    {
+        var children = new GameObject[count];
+        for (int i = 0; i < count; i++)
+        {
+            children[i] = new GameObject(tag, types) { tag = tag };
+            children[i].transform.parent = parent.transform;
+        }
+        return children;
+    }
+
     // Objects holding an AudioSource and a ParticleSystem, as the sounds and effects that TS.Sound_Manager finds by name.
     public static void Sounds(params string[] names)
     {
@@ -32,6 +45,14 @@ static class Make
     }
 
     public static bool Playing(string name) => GameObject.Find(name).GetComponent<AudioSource>().isPlaying;
+
+    public static void Camera() => Object<Camera>("Main Camera").tag = "MainCamera";
+
+    // Puts the mouse over a world point of the camera at the origin.
+    public static void Mouse(float x, float y) => Host.mousePosition = new Vector3(750 + 100 * x, 500 + 100 * y);
+
+    public static void Touch(Component tool, GameObject other, string message = "OnTriggerEnter") =>
+        tool.gameObject.SendMessage(message, other.GetComponent<Collider>());
 
     public static string Console(Action action)
     {

@@ -61,7 +61,7 @@ namespace UnityEngine
     public sealed class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
-        internal bool activeSelf = true, kept;
+        internal bool kept;
         public string tag = "Untagged";
         public Transform transform { get; }
 
@@ -79,6 +79,7 @@ namespace UnityEngine
             }
         }
 
+        public bool activeSelf { get; private set; } = true;
         public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
         public static GameObject Find(string name) => Host.objects.FirstOrDefault(go => go.name == name && go.activeInHierarchy);
