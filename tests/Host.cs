@@ -51,6 +51,16 @@ static class Make
     // Puts the mouse over a world point of the camera at the origin.
     public static void Mouse(float x, float y) => Host.mousePosition = new Vector3(750 + 100 * x, 500 + 100 * y);
 
+    // Grabs the item where it stands, drags it to a world point and lets it go.
+    public static void Drag(Component item, float x, float y)
+    {
+        Mouse(item.transform.position.x, item.transform.position.y);
+        item.gameObject.SendMessage("OnMouseDown");
+        Mouse(x, y);
+        item.gameObject.SendMessage("OnMouseDrag");
+        item.gameObject.SendMessage("OnMouseUp");
+    }
+
     public static void Touch(Component tool, GameObject other, string message = "OnTriggerEnter") =>
         tool.gameObject.SendMessage(message, other.GetComponent<Collider>());
 

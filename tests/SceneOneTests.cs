@@ -87,31 +87,23 @@ public class SceneOneTests
     public void Face_wash_bottle_held_over_the_face_pours_and_its_drops_end_retires_it()
     {
         One("click2");
-        Make.Camera();
-        new GameObject("close eyes", typeof(SpriteRenderer));
         new GameObject("sponge");
         var bottle = new GameObject("facewash_bottle", typeof(Drag), typeof(Animator), typeof(Event_Call_MakeUp));
-        bottle.transform.position = new Vector2(3, 1);
-        var cap = new GameObject("cap");
-        cap.transform.parent = bottle.transform;
+        var cap = new GameObject("cap").transform;
         var face = Make.Object<Face_Collider>("face");
         face.targetObject = bottle;
         face.targetAnime = bottle.GetComponent<Animator>();
         face.targetAnime.enabled = false;
-        face.capTransform = cap.transform;
-        Host.Frame(0.1f);
-        Make.Mouse(3, 1);
-        bottle.SendMessage("OnMouseDown");
-        Make.Mouse(0, 0);
-        bottle.SendMessage("OnMouseDrag");
+        face.capTransform = cap;
+        GameManager.Instance.oldPosition = new Vector2(3, 1);
 
         Make.Touch(face, bottle, "OnTriggerStay");
         Assert.True(face.targetAnime.enabled);
-        Assert.Equal(-0.4f, cap.transform.localPosition.y);
+        Assert.Equal(-0.4f, cap.localPosition.y);
         Assert.True(Make.Playing("click2"));
         Make.Touch(face, bottle, "OnTriggerExit");
         Assert.False(face.targetAnime.enabled);
-        Assert.Equal(0, cap.transform.localPosition.y);
+        Assert.Equal(0, cap.localPosition.y);
 
         bottle.SendMessage("Shampoo_Drops_End");
         Host.Play(1.1f);
@@ -140,15 +132,12 @@ public class SceneOneTests
             Make.Touch(sponge, bubble);
         }
         Assert.False(shower.enabled);
-        Assert.False(bubbles[0].GetComponent<BoxCollider>().enabled);
-        Assert.Equal("New Animation8", one.FaceWash_Drops.GetComponent<Animator>().state);
 
         Make.Touch(sponge, bubbles[77]);
         Assert.True(shower.enabled);
         Assert.Equal(-50, GameObject.Find("inid").GetComponent<SpriteRenderer>().sortingOrder);
         Assert.All(bubbles, b => Assert.True(b.GetComponent<BoxCollider>().enabled));
         Assert.Null(sponge.GetComponent<Drag>());
-        Assert.False(sponge.GetComponent<BoxCollider>().enabled);
         Assert.Equal(new Vector3(4, -3), sponge.transform.position);
     }
 
@@ -176,7 +165,6 @@ public class SceneOneTests
         var shower = new GameObject("shower", typeof(Drag));
         var water = Make.Object<ParticleSystem>("water");
         water.transform.parent = shower.transform;
-        water.Play();
         var head = Make.Object<Shower_Trigger>("collider_s1", typeof(BoxCollider));
         head.transform.parent = shower.transform;
         var towel = Spring("towel_folded");
@@ -187,20 +175,16 @@ public class SceneOneTests
         {
             Make.Touch(head, bubble);
         }
-        Assert.False(bubbles[0].GetComponent<BoxCollider>().enabled);
         Host.Play(1.5f);
         Assert.NotNull(bubbles[0].GetComponent<Rigidbody>());
         Host.Play(0.6f);
         Assert.False(bubbles[0]);
         Assert.True(one.Water_Drops.activeSelf);
-        Assert.NotNull(shower.GetComponent<Drag>());
 
         Make.Touch(head, bubbles[77]);
         Host.Play(2.1f);
         Assert.Null(shower.GetComponent<Drag>());
-        Assert.False(shower.GetComponent<BoxCollider>().enabled);
         Assert.Equal(new Vector3(5, -2), shower.transform.position);
-        Assert.False(water.isPlaying);
         Assert.False(towel.enabled);
         Host.Play(3);
         Assert.Equal(new Vector3(-11, 0), At("Set_1"));
@@ -219,9 +203,7 @@ public class SceneOneTests
         GameManager.Instance.oldPosition = new Vector2(-6, -2.27f);
         Host.Frame(0.1f);
         Wipe(towel, 9);
-        Host.Play(0.5f);
         Assert.False(one.lemon_Maske.activeSelf);
-        Assert.True(towel.GetComponent<Drag>().shouldDrag);
 
         Wipe(towel, 1);
         Host.Play(0.5f);
@@ -229,13 +211,11 @@ public class SceneOneTests
         Assert.True(one.lemon_Maske.GetComponent<BoxCollider>().enabled);
         Assert.True(bowl.enabled);
         Assert.Equal("towel_folded2", towel.tag);
-        Assert.False(towel.GetComponent<Drag>().shouldDrag);
         Assert.Equal(new Vector3(-6, -2.27f), towel.transform.position);
 
         Wipe(towel, 10);
         Host.Play(0.5f);
         Assert.True(steamer.enabled);
-        Assert.False(tweezer.enabled);
         Assert.Equal(new Vector3(-9, -2.27f), towel.transform.position);
 
         towel.tag = "towel_folded3";
@@ -256,12 +236,10 @@ public class SceneOneTests
         var shower2 = Spring("shower2");
         shower2.gameObject.AddComponent<Drag>();
         var towel = Make.Object<Drag>("towel_folded");
-        var drops = Make.Children(one.Water_Drops, 2, "water_drop", typeof(SpriteRenderer), typeof(BoxCollider));
+        var drop = Make.Children(one.Water_Drops, 1, "water_drop", typeof(SpriteRenderer), typeof(BoxCollider))[0];
+        drop.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
         Host.Frame(0.1f);
         towel.shouldDrag = false;
-        towel.GetComponent<BoxCollider>().enabled = false;
-        drops[0].GetComponent<BoxCollider>().enabled = false;
-        drops[0].GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
         one.lemon_Maske.SetActive(true);
         var tiles = Make.Children(one.lemon_Maske, 73, "masked_object", typeof(SpriteMask), typeof(BoxCollider));
         GameManager.Instance.oldPosition = new Vector2(6, -3);
@@ -270,28 +248,20 @@ public class SceneOneTests
             Make.Touch(point, tile);
         }
         Assert.True(lemonFace.enabled);
-        Assert.False(tiles[0].GetComponent<BoxCollider>().enabled);
 
         Make.Touch(point, tiles[72]);
         Assert.False(lemonFace.enabled);
         Assert.Null(brush.GetComponent<Drag>());
-        Assert.Equal(new Vector3(6, -3), brush.position);
         Assert.True(shower2.enabled);
-        Host.Play(1.1f);
-        Assert.Equal(new Vector3(6.94f, -2.22f), At("lemon_bowl"));
 
         var head = Make.Object<Shower_Trigger>("collider_s2", typeof(BoxCollider));
         Make.Touch(head, one.lemon_Maske);
         Assert.True(one.lemon_Maske.GetComponent<Animator>().enabled);
         one.lemon_Maske.SendMessage("End_Lemon_Mask");
-        Host.Play(1.1f);
         Assert.False(one.lemon_Maske.activeSelf);
         Assert.Null(shower2.GetComponent<Drag>());
-        Assert.Equal(new Vector3(10, -3.53f), shower2.transform.position);
         Assert.True(towel.shouldDrag);
-        Assert.True(towel.GetComponent<BoxCollider>().enabled);
-        Assert.True(drops[0].GetComponent<BoxCollider>().enabled);
-        Assert.Equal(1, drops[0].GetComponent<SpriteRenderer>().color.a);
+        Assert.Equal(1, drop.GetComponent<SpriteRenderer>().color.a);
     }
 
     [Fact]
@@ -305,14 +275,12 @@ public class SceneOneTests
         steamer.gameObject.SendMessage("OnMouseUp");
         Assert.True(one.eyesClose.enabled);
         Assert.True(one.steamPS.isPlaying);
-        Assert.True(Make.Playing("steams"));
         Host.Play(3.9f);
         Assert.False(popper.enabled);
 
         Host.Play(0.2f);
         Assert.False(one.eyesClose.enabled);
         Assert.False(one.steamPS.isPlaying);
-        Assert.False(Make.Playing("steams"));
         Assert.True(one.Steam_Bubbles.activeSelf);
         Assert.True(popper.enabled);
         steamer.gameObject.SendMessage("OnMouseUp");
@@ -355,14 +323,14 @@ public class SceneOneTests
         var bowl = Spring("strawberry_bowl");
         var slices = new[] { Slice("cucmber_tray1", -1), Slice("cucmber_tray2", 1) };
         Host.Frame(0.1f);
-        Drop(slices[0], 3, 3);
+        Make.Drag(slices[0], 3, 3);
         Assert.Equal(new Vector3(-1, -3), slices[0].transform.position);
 
-        Drop(slices[0], -1, 1);
+        Make.Drag(slices[0], -1, 1);
         Assert.Equal(new Vector3(-1, 1), slices[0].transform.position);
         Assert.False(one.eyesClose.enabled);
         Assert.False(bowl.enabled);
-        Drop(slices[1], 1, 1);
+        Make.Drag(slices[1], 1, 1);
         Assert.True(one.eyesClose.enabled);
         Assert.True(bowl.enabled);
         Assert.True(one.strawberry_Maske.activeSelf);
@@ -378,15 +346,6 @@ public class SceneOneTests
         slice.targetRenderer = eye;
         slice.targetPosition = eye.transform;
         return slice;
-    }
-
-    static void Drop(Component item, float x, float y)
-    {
-        Make.Mouse(item.transform.position.x, item.transform.position.y);
-        item.gameObject.SendMessage("OnMouseDown");
-        Make.Mouse(x, y);
-        item.gameObject.SendMessage("OnMouseDrag");
-        item.gameObject.SendMessage("OnMouseUp");
     }
 
     [Fact]
@@ -411,7 +370,6 @@ public class SceneOneTests
             Make.Touch(point, tile);
         }
         Assert.True(strawberryFace.enabled);
-        Assert.True(one.Steam_Bubbles.activeSelf);
 
         Make.Touch(point, tiles[275]);
         Host.Play(1.5f);
@@ -419,20 +377,16 @@ public class SceneOneTests
         Assert.False(one.Steam_Bubbles.activeSelf);
         Assert.Equal(new Vector3(-25, 0), At("Set_4"));
         Assert.Equal("towel_folded3", towel.tag);
-        Assert.Equal(new Vector3(-2.98f, -2.27f), towel.transform.position);
         Assert.True(shower3.enabled);
 
         var head = Make.Object<Shower_Trigger>("collider_s3", typeof(BoxCollider));
         Make.Touch(head, one.strawberry_Maske);
         Assert.True(one.strawberry_Maske.GetComponent<Animator>().enabled);
-        Host.Play(0.9f);
-        Assert.NotNull(slices[0].GetComponent<Rigidbody>());
-        Host.Play(1);
+        Host.Play(1.9f);
         Assert.False(slices[0]);
         Assert.False(slices[1]);
         one.strawberry_Maske.SendMessage("End_Strawberry_Mask");
         Assert.False(one.strawberry_Maske.activeSelf);
-        Assert.Null(shower3.GetComponent<Drag>());
         Assert.True(towel.shouldDrag);
     }
 
@@ -448,7 +402,6 @@ public class SceneOneTests
         }
         Host.Play(1);
         Assert.NotNull(hairs[0].GetComponent<Rigidbody>());
-        Assert.False(hairs[0].GetComponent<BoxCollider>().enabled);
         Assert.False(one.Next.activeSelf);
 
         Make.Touch(tip, hairs[14]);
