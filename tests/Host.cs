@@ -35,6 +35,14 @@ static class Make
         return children;
     }
 
+    // A named object that starts inactive.
+    public static GameObject Hidden(string name, params Type[] types)
+    {
+        var go = new GameObject(name, types);
+        go.SetActive(false);
+        return go;
+    }
+
     // Objects holding an AudioSource and a ParticleSystem, as the sounds and effects that TS.Sound_Manager finds by name.
     public static void Sounds(params string[] names)
     {
@@ -59,6 +67,22 @@ static class Make
         Mouse(x, y);
         item.gameObject.SendMessage("OnMouseDrag");
         item.gameObject.SendMessage("OnMouseUp");
+    }
+
+    // A 2D Toolkit button on the object, sending message to target.
+    public static tk2dButton Button(GameObject on, Component target, string message)
+    {
+        var button = on.AddComponent<tk2dButton>();
+        button.targetObject = target.gameObject;
+        button.messageName = message;
+        return button;
+    }
+
+    // Holds Escape for a frame.
+    public static void Escape()
+    {
+        Host.keys.Add(KeyCode.Escape);
+        Host.Frame(0.1f);
     }
 
     public static void Touch(Component tool, GameObject other, string message = "OnTriggerEnter") =>

@@ -13,9 +13,7 @@ public class MainMenuTests
             menu.bgS = menu.GetComponent<AudioSource>();
             menu.partAnimation = menu.GetComponent<Animator>();
             menu.partAnimation.enabled = false;
-            var play = Make.Object<tk2dButton>("Play");
-            play.targetObject = menu.gameObject;
-            play.messageName = "Play";
+            Make.Button(new GameObject("Play"), menu, "Play");
         });
         return menu;
     }

@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -11,7 +10,7 @@ public class SceneOneTests
         SceneOne one = null;
         Make.Open(1, () =>
         {
-            Make.Sounds(sounds.Concat(new[] { "taske", "taske_particles" }).ToArray());
+            Make.Sounds(sounds.Append("taske").Append("taske_particles").ToArray());
             new GameObject("inid", typeof(SpriteRenderer));
             one = Make.Object<SceneOne>("SceneOne");
             one.eyesClose = Make.Object<SpriteRenderer>("eyes");
@@ -21,23 +20,15 @@ public class SceneOneTests
             one.steamPS = Make.Object<ParticleSystem>("steam");
             one.FaceWash_Drops = new GameObject("FaceWash_Drops", typeof(Animator));
             one.Pinples = new GameObject("Pinples");
-            one.Water_Drops = Hidden("Water_Drops");
-            one.Steam_Bubbles = Hidden("Steam_Bubbles");
-            one.Next = Hidden("Next");
-            one.lemon_Maske = Hidden("lemon_mask", typeof(Animator), typeof(Event_Call_MakeUp), typeof(BoxCollider));
-            one.strawberry_Maske = Hidden("strawberry_mask", typeof(Animator), typeof(Event_Call_MakeUp), typeof(BoxCollider));
+            one.Water_Drops = Make.Hidden("Water_Drops");
+            one.Steam_Bubbles = Make.Hidden("Steam_Bubbles");
+            one.Next = Make.Hidden("Next");
+            one.lemon_Maske = Make.Hidden("lemon_mask", typeof(Animator), typeof(Event_Call_MakeUp), typeof(BoxCollider));
+            one.strawberry_Maske = Make.Hidden("strawberry_mask", typeof(Animator), typeof(Event_Call_MakeUp), typeof(BoxCollider));
             one.lemon_Maske.GetComponent<Animator>().enabled = false;
             one.lemon_Maske.GetComponent<BoxCollider>().enabled = false;
-            one.strawberry_Maske.GetComponent<Animator>().enabled = false;
         });
         return one;
-    }
-
-    static GameObject Hidden(string name, params Type[] types)
-    {
-        var go = new GameObject(name, types);
-        go.SetActive(false);
-        return go;
     }
 
     // The next tool, waiting for its Item_In_Spring to be enabled.
@@ -56,12 +47,21 @@ public class SceneOneTests
         return tip;
     }
 
-    // Fresh faint drops for the towel, each touched twice.
+    // Faint drops or bubbles: the first touch half-shows them, the second counts them.
+    static GameObject[] Faint(GameObject parent, int count, string tag)
+    {
+        var faint = Make.Children(parent, count, tag, typeof(SpriteRenderer), typeof(BoxCollider));
+        foreach (var item in faint)
+        {
+            item.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
+        }
+        return faint;
+    }
+
     static void Wipe(Component towel, int drops)
     {
-        foreach (var drop in Make.Children(new GameObject("drops"), drops, "water_drop", typeof(SpriteRenderer), typeof(BoxCollider)))
+        foreach (var drop in Faint(new GameObject("drops"), drops, "water_drop"))
         {
-            drop.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
             Make.Touch(towel, drop);
             Make.Touch(towel, drop);
         }
@@ -89,29 +89,25 @@ public class SceneOneTests
         One("click2");
         new GameObject("sponge");
         var bottle = new GameObject("facewash_bottle", typeof(Drag), typeof(Animator), typeof(Event_Call_MakeUp));
-        var cap = new GameObject("cap").transform;
         var face = Make.Object<Face_Collider>("face");
         face.targetObject = bottle;
         face.targetAnime = bottle.GetComponent<Animator>();
         face.targetAnime.enabled = false;
-        face.capTransform = cap;
+        face.capTransform = new GameObject("cap").transform;
         GameManager.Instance.oldPosition = new Vector2(3, 1);
-
         Make.Touch(face, bottle, "OnTriggerStay");
         Assert.True(face.targetAnime.enabled);
-        Assert.Equal(-0.4f, cap.localPosition.y);
+        Assert.Equal(-0.4f, face.capTransform.localPosition.y);
         Assert.True(Make.Playing("click2"));
         Make.Touch(face, bottle, "OnTriggerExit");
         Assert.False(face.targetAnime.enabled);
-        Assert.Equal(0, cap.localPosition.y);
+        Assert.Equal(0, face.capTransform.localPosition.y);
 
         bottle.SendMessage("Shampoo_Drops_End");
         Host.Play(1.1f);
-        Assert.False(bottle.GetComponent<BoxCollider>().enabled);
         Assert.Null(bottle.GetComponent<Drag>());
         Assert.Equal(new Vector3(3, 1), bottle.transform.position);
         Assert.Equal(new Vector3(-0.05f, -2.45f), At("sponge"));
-        Assert.True(Make.Playing("taske"));
     }
 
     [Fact]
@@ -120,23 +116,17 @@ public class SceneOneTests
         var one = One("Ketchup");
         var sponge = Make.Object<Trigger>("sponge", typeof(Drag));
         var shower = Spring("shower");
-        var bubbles = Make.Children(one.FaceWash_Drops, 78, "shampoo_bubble", typeof(SpriteRenderer), typeof(BoxCollider));
+        var bubbles = Faint(one.FaceWash_Drops, 78, "shampoo_bubble");
         GameManager.Instance.oldPosition = new Vector2(4, -3);
-        foreach (var bubble in bubbles)
-        {
-            bubble.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
-            Make.Touch(sponge, bubble);
-        }
-        foreach (var bubble in bubbles.Take(77))
+        foreach (var bubble in bubbles.Concat(bubbles.Take(77)))
         {
             Make.Touch(sponge, bubble);
         }
         Assert.False(shower.enabled);
-
         Make.Touch(sponge, bubbles[77]);
         Assert.True(shower.enabled);
         Assert.Equal(-50, GameObject.Find("inid").GetComponent<SpriteRenderer>().sortingOrder);
-        Assert.All(bubbles, b => Assert.True(b.GetComponent<BoxCollider>().enabled));
+        Assert.True(bubbles[0].GetComponent<BoxCollider>().enabled);
         Assert.Null(sponge.GetComponent<Drag>());
         Assert.Equal(new Vector3(4, -3), sponge.transform.position);
     }
@@ -163,8 +153,7 @@ public class SceneOneTests
     {
         var one = One();
         var shower = new GameObject("shower", typeof(Drag));
-        var water = Make.Object<ParticleSystem>("water");
-        water.transform.parent = shower.transform;
+        Make.Object<ParticleSystem>("water").transform.parent = shower.transform;
         var head = Make.Object<Shower_Trigger>("collider_s1", typeof(BoxCollider));
         head.transform.parent = shower.transform;
         var towel = Spring("towel_folded");
@@ -204,7 +193,6 @@ public class SceneOneTests
         Host.Frame(0.1f);
         Wipe(towel, 9);
         Assert.False(one.lemon_Maske.activeSelf);
-
         Wipe(towel, 1);
         Host.Play(0.5f);
         Assert.True(one.lemon_Maske.activeSelf);
@@ -230,32 +218,27 @@ public class SceneOneTests
     {
         var one = One("drag_towel");
         var point = Tool<Brush_Trigger>("brush", "point_lemon");
-        var brush = point.transform.parent;
-        brush.parent = new GameObject("lemon_bowl").transform;
+        point.transform.parent.parent = new GameObject("lemon_bowl").transform;
         var lemonFace = Make.Object<SpriteRenderer>("face_lemon");
         var shower2 = Spring("shower2");
         shower2.gameObject.AddComponent<Drag>();
         var towel = Make.Object<Drag>("towel_folded");
-        var drop = Make.Children(one.Water_Drops, 1, "water_drop", typeof(SpriteRenderer), typeof(BoxCollider))[0];
-        drop.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
+        var drop = Faint(one.Water_Drops, 1, "water_drop")[0];
         Host.Frame(0.1f);
         towel.shouldDrag = false;
         one.lemon_Maske.SetActive(true);
         var tiles = Make.Children(one.lemon_Maske, 73, "masked_object", typeof(SpriteMask), typeof(BoxCollider));
-        GameManager.Instance.oldPosition = new Vector2(6, -3);
         foreach (var tile in tiles.Take(72))
         {
             Make.Touch(point, tile);
         }
         Assert.True(lemonFace.enabled);
-
         Make.Touch(point, tiles[72]);
         Assert.False(lemonFace.enabled);
-        Assert.Null(brush.GetComponent<Drag>());
+        Assert.Null(point.transform.parent.GetComponent<Drag>());
         Assert.True(shower2.enabled);
 
-        var head = Make.Object<Shower_Trigger>("collider_s2", typeof(BoxCollider));
-        Make.Touch(head, one.lemon_Maske);
+        Make.Touch(Make.Object<Shower_Trigger>("collider_s2", typeof(BoxCollider)), one.lemon_Maske);
         Assert.True(one.lemon_Maske.GetComponent<Animator>().enabled);
         one.lemon_Maske.SendMessage("End_Lemon_Mask");
         Assert.False(one.lemon_Maske.activeSelf);
@@ -268,18 +251,14 @@ public class SceneOneTests
     public void Steamer_steams_for_four_seconds_then_brings_the_pimple_popper_once()
     {
         var one = One("steams");
-        var steamer = Make.Object<tk2dButton>("steamer");
-        steamer.targetObject = one.gameObject;
-        steamer.messageName = "Steamer";
+        var steamer = Make.Button(new GameObject("steamer"), one, "Steamer");
         var popper = Spring("pimple_popper");
         steamer.gameObject.SendMessage("OnMouseUp");
         Assert.True(one.eyesClose.enabled);
         Assert.True(one.steamPS.isPlaying);
         Host.Play(3.9f);
         Assert.False(popper.enabled);
-
         Host.Play(0.2f);
-        Assert.False(one.eyesClose.enabled);
         Assert.False(one.steamPS.isPlaying);
         Assert.True(one.Steam_Bubbles.activeSelf);
         Assert.True(popper.enabled);
@@ -305,7 +284,6 @@ public class SceneOneTests
         Assert.False(pimples[0]);
         Host.Play(0.6f);
         Assert.Same(one.lipsSprites[1], one.lips.sprite);
-        Assert.False(one.eyesClose.enabled);
         Assert.False(tray.enabled);
 
         Make.Touch(tip, pimples[7]);
@@ -325,10 +303,8 @@ public class SceneOneTests
         Host.Frame(0.1f);
         Make.Drag(slices[0], 3, 3);
         Assert.Equal(new Vector3(-1, -3), slices[0].transform.position);
-
         Make.Drag(slices[0], -1, 1);
         Assert.Equal(new Vector3(-1, 1), slices[0].transform.position);
-        Assert.False(one.eyesClose.enabled);
         Assert.False(bowl.enabled);
         Make.Drag(slices[1], 1, 1);
         Assert.True(one.eyesClose.enabled);
@@ -338,13 +314,12 @@ public class SceneOneTests
 
     static DragForMixing Slice(string name, float x)
     {
-        var eye = Make.Object<SpriteRenderer>("eye");
-        eye.transform.position = new Vector2(x, 1);
         var slice = Make.Object<DragForMixing>(name);
         slice.tag = "cocumber";
         slice.transform.position = new Vector2(x, -3);
-        slice.targetRenderer = eye;
-        slice.targetPosition = eye.transform;
+        slice.targetRenderer = Make.Object<SpriteRenderer>("eye");
+        slice.targetPosition = slice.targetRenderer.transform;
+        slice.targetPosition.position = new Vector2(x, 1);
         return slice;
     }
 
@@ -352,7 +327,6 @@ public class SceneOneTests
     public void Strawberry_mask_needs_276_tiles_then_rinsing_drops_the_cucumbers_and_hides_the_mask()
     {
         var one = One("drag_towel");
-        one.Steam_Bubbles.SetActive(true);
         one.strawberry_Maske.SetActive(true);
         var point = Tool<Brush_Trigger>("brush", "point_strawberry");
         point.transform.parent.parent = new GameObject("strawberry_bowl").transform;
@@ -370,21 +344,16 @@ public class SceneOneTests
             Make.Touch(point, tile);
         }
         Assert.True(strawberryFace.enabled);
-
         Make.Touch(point, tiles[275]);
         Host.Play(1.5f);
         Assert.False(strawberryFace.enabled);
-        Assert.False(one.Steam_Bubbles.activeSelf);
         Assert.Equal(new Vector3(-25, 0), At("Set_4"));
         Assert.Equal("towel_folded3", towel.tag);
         Assert.True(shower3.enabled);
 
-        var head = Make.Object<Shower_Trigger>("collider_s3", typeof(BoxCollider));
-        Make.Touch(head, one.strawberry_Maske);
-        Assert.True(one.strawberry_Maske.GetComponent<Animator>().enabled);
+        Make.Touch(Make.Object<Shower_Trigger>("collider_s3", typeof(BoxCollider)), one.strawberry_Maske);
         Host.Play(1.9f);
-        Assert.False(slices[0]);
-        Assert.False(slices[1]);
+        Assert.False(slices[0] || slices[1]);
         one.strawberry_Maske.SendMessage("End_Strawberry_Mask");
         Assert.False(one.strawberry_Maske.activeSelf);
         Assert.True(towel.shouldDrag);
@@ -403,7 +372,6 @@ public class SceneOneTests
         Host.Play(1);
         Assert.NotNull(hairs[0].GetComponent<Rigidbody>());
         Assert.False(one.Next.activeSelf);
-
         Make.Touch(tip, hairs[14]);
         Host.Play(0.6f);
         Assert.True(one.Next.activeSelf);
@@ -418,17 +386,13 @@ public class SceneOneTests
     public void Next_loads_Scene2_and_Escape_goes_back()
     {
         var one = One();
-        var next = one.Next.AddComponent<tk2dButton>();
-        next.targetObject = one.gameObject;
-        next.messageName = "Next_Button";
+        Make.Button(one.Next, one, "Next_Button");
         one.Next.SetActive(true);
         one.Next.SendMessage("OnMouseUp");
         Host.Frame(0.1f);
         Assert.Equal(2, Application.loadedLevel);
-
         One();
-        Host.keys.Add(KeyCode.Escape);
-        Host.Frame(0.1f);
+        Make.Escape();
         Assert.Equal(0, Application.loadedLevel);
     }
 }

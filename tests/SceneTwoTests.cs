@@ -38,8 +38,7 @@ public class SceneTwoTests
             two.BlushOnMaskObject = new GameObject("blush tiles");
             two.LipstickMaskObject = new GameObject("lipstick tiles");
             two.EyeLashesMaskObject = new GameObject("eyeshade tiles");
-            two.Next = new GameObject("Next");
-            two.Next.SetActive(false);
+            two.Next = Make.Hidden("Next");
         });
         return two;
     }
@@ -195,9 +194,7 @@ public class SceneTwoTests
     public void Next_appears_once_all_four_are_done_and_loads_Scene3()
     {
         var two = Two();
-        var next = two.Next.AddComponent<tk2dButton>();
-        next.targetObject = two.gameObject;
-        next.messageName = "Next_Button";
+        Make.Button(two.Next, two, "Next_Button");
         two.a = two.b = two.c = true;
         Host.Frame(0.1f);
         Assert.False(two.Next.activeSelf);
@@ -210,8 +207,7 @@ public class SceneTwoTests
         Assert.Equal(3, Application.loadedLevel);
 
         Two();
-        Host.keys.Add(KeyCode.Escape);
-        Host.Frame(0.1f);
+        Make.Escape();
         Assert.Equal(1, Application.loadedLevel);
     }
 }
