@@ -9,9 +9,7 @@ public class MainMenuTests
         MainMenu menu = null;
         Make.Open(0, () =>
         {
-            menu = Make.Object<MainMenu>("MainMenu", typeof(AudioSource), typeof(Animator));
-            menu.bgS = menu.GetComponent<AudioSource>();
-            menu.partAnimation = menu.GetComponent<Animator>();
+            menu = Make.Script<MainMenu>("MainMenu");
             menu.partAnimation.enabled = false;
             Make.Button(new GameObject("Play"), menu, "Play");
         });
@@ -21,7 +19,7 @@ public class MainMenuTests
     [Fact]
     public void Music_starts_on_the_first_menu_load_only()
     {
-        // A new run of the game: the menu has not been loaded yet.
+        // A new run: the menu has not been loaded yet.
         typeof(MainMenu).GetField("bgFlag", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, true);
         var first = Menu();
         Host.Frame(0.1f);

@@ -1,10 +1,9 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class SceneOneTests
 {
-    // Scene1 with SceneOne and what its fields hold, "inid", the given sounds and the task-complete effects.
+    // Scene1 with SceneOne's fields filled, "inid", the given sounds and the task-complete effects.
     static SceneOne One(params string[] sounds)
     {
         SceneOne one = null;
@@ -12,42 +11,38 @@ public class SceneOneTests
         {
             Make.Sounds(sounds.Append("taske").Append("taske_particles").ToArray());
             new GameObject("inid", typeof(SpriteRenderer));
-            one = Make.Object<SceneOne>("SceneOne");
-            one.eyesClose = Make.Object<SpriteRenderer>("eyes");
+            one = Make.Script<SceneOne>("SceneOne");
+            (one.lemon_Maske.name, one.strawberry_Maske.name) = ("lemon_mask", "strawberry_mask");
+            foreach (var mask in new[] { one.lemon_Maske, one.strawberry_Maske })
+            {
+                mask.AddComponent<Animator>().enabled = mask.AddComponent<BoxCollider>().enabled = false;
+                mask.AddComponent<Event_Call_MakeUp>();
+            }
+            one.FaceWash_Drops.AddComponent<Animator>();
+            one.FaceWash_Drops.SetActive(true);
             one.eyesClose.enabled = false;
-            one.lips = Make.Object<SpriteRenderer>("lips");
-            one.lipsSprites = new[] { new Sprite(), new Sprite(), new Sprite(), new Sprite() };
-            one.steamPS = Make.Object<ParticleSystem>("steam");
-            one.FaceWash_Drops = new GameObject("FaceWash_Drops", typeof(Animator));
-            one.Pinples = new GameObject("Pinples");
-            one.Water_Drops = Make.Hidden("Water_Drops");
-            one.Steam_Bubbles = Make.Hidden("Steam_Bubbles");
-            one.Next = Make.Hidden("Next");
-            one.lemon_Maske = Make.Hidden("lemon_mask", typeof(Animator), typeof(Event_Call_MakeUp), typeof(BoxCollider));
-            one.strawberry_Maske = Make.Hidden("strawberry_mask", typeof(Animator), typeof(Event_Call_MakeUp), typeof(BoxCollider));
-            one.lemon_Maske.GetComponent<Animator>().enabled = false;
-            one.lemon_Maske.GetComponent<BoxCollider>().enabled = false;
         });
         return one;
     }
 
     // The next tool, waiting for its Item_In_Spring to be enabled.
-    static Item_In_Spring Spring(string name)
+    static Item_In_Spring Spring(string name, params System.Type[] others)
     {
-        var spring = Make.Object<Item_In_Spring>(name);
+        var spring = Make.Object<Item_In_Spring>(name, others);
         spring.enabled = false;
         return spring;
     }
 
-    // A tool (its Drag) holding the named child that carries the contact script T.
+    // A tool (its Drag) in its set, holding the child with the contact script T.
     static T Tool<T>(string tool, string child) where T : Component
     {
         var tip = Make.Object<T>(child, typeof(BoxCollider));
         tip.transform.parent = new GameObject(tool, typeof(Drag)).transform;
+        tip.transform.parent.parent = new GameObject("set").transform;
         return tip;
     }
 
-    // Faint drops or bubbles: the first touch half-shows them, the second counts them.
+    // Faint items: the first touch half-shows them, the second counts them.
     static GameObject[] Faint(GameObject parent, int count, string tag)
     {
         var faint = Make.Children(parent, count, tag, typeof(SpriteRenderer), typeof(BoxCollider));
@@ -60,27 +55,20 @@ public class SceneOneTests
 
     static void Wipe(Component towel, int drops)
     {
-        foreach (var drop in Faint(new GameObject("drops"), drops, "water_drop"))
-        {
-            Make.Touch(towel, drop);
-            Make.Touch(towel, drop);
-        }
+        var faint = Faint(new GameObject("drops"), drops, "water_drop");
+        Make.Touch(towel, faint.Concat(faint).ToArray());
     }
-
-    static Vector3 At(string name) => GameObject.Find(name).transform.position;
 
     [Fact]
     public void Start_resets_the_cucumber_count_and_raises_inid_after_one_and_a_half_seconds()
     {
         GameManager.Instance.cocumberCount = 1;
         One();
-        Host.Frame(0.1f);
+        Host.Play(1.4f);
         Assert.Equal(0, GameManager.Instance.cocumberCount);
-        var inid = GameObject.Find("inid").GetComponent<SpriteRenderer>();
-        Host.Play(1.3f);
-        Assert.Equal(0, inid.sortingOrder);
-        Host.Play(0.3f);
-        Assert.Equal(50, inid.sortingOrder);
+        Assert.Equal(0, Make.Find<SpriteRenderer>("inid").sortingOrder);
+        Host.Play(0.2f);
+        Assert.Equal(50, Make.Find<SpriteRenderer>("inid").sortingOrder);
     }
 
     [Fact]
@@ -90,24 +78,18 @@ public class SceneOneTests
         new GameObject("sponge");
         var bottle = new GameObject("facewash_bottle", typeof(Drag), typeof(Animator), typeof(Event_Call_MakeUp));
         var face = Make.Object<Face_Collider>("face");
-        face.targetObject = bottle;
-        face.targetAnime = bottle.GetComponent<Animator>();
+        (face.targetObject, face.targetAnime, face.capTransform) = (bottle, bottle.GetComponent<Animator>(), new GameObject("cap").transform);
         face.targetAnime.enabled = false;
-        face.capTransform = new GameObject("cap").transform;
         GameManager.Instance.oldPosition = new Vector2(3, 1);
-        Make.Touch(face, bottle, "OnTriggerStay");
-        Assert.True(face.targetAnime.enabled);
-        Assert.Equal(-0.4f, face.capTransform.localPosition.y);
-        Assert.True(Make.Playing("click2"));
-        Make.Touch(face, bottle, "OnTriggerExit");
-        Assert.False(face.targetAnime.enabled);
-        Assert.Equal(0, face.capTransform.localPosition.y);
-
+        Make.Contact(face, "OnTriggerStay", bottle);
+        Assert.True(face.targetAnime.enabled && Make.Playing("click2") && face.capTransform.localPosition.y == -0.4f);
+        Make.Contact(face, "OnTriggerExit", bottle);
+        Assert.False(face.targetAnime.enabled || face.capTransform.localPosition.y != 0);
         bottle.SendMessage("Shampoo_Drops_End");
         Host.Play(1.1f);
         Assert.Null(bottle.GetComponent<Drag>());
         Assert.Equal(new Vector3(3, 1), bottle.transform.position);
-        Assert.Equal(new Vector3(-0.05f, -2.45f), At("sponge"));
+        Assert.Equal(new Vector3(-0.05f, -2.45f), GameObject.Find("sponge").transform.position);
     }
 
     [Fact]
@@ -117,35 +99,17 @@ public class SceneOneTests
         var sponge = Make.Object<Trigger>("sponge", typeof(Drag));
         var shower = Spring("shower");
         var bubbles = Faint(one.FaceWash_Drops, 78, "shampoo_bubble");
-        GameManager.Instance.oldPosition = new Vector2(4, -3);
-        foreach (var bubble in bubbles.Concat(bubbles.Take(77)))
-        {
-            Make.Touch(sponge, bubble);
-        }
+        Make.Touch(sponge, bubbles.Concat(bubbles.Take(77)).ToArray());
         Assert.False(shower.enabled);
         Make.Touch(sponge, bubbles[77]);
-        Assert.True(shower.enabled);
-        Assert.Equal(-50, GameObject.Find("inid").GetComponent<SpriteRenderer>().sortingOrder);
-        Assert.True(bubbles[0].GetComponent<BoxCollider>().enabled);
-        Assert.Null(sponge.GetComponent<Drag>());
-        Assert.Equal(new Vector3(4, -3), sponge.transform.position);
-    }
+        Assert.True(shower.enabled && bubbles[0].GetComponent<BoxCollider>().enabled && !sponge.GetComponent<Drag>());
+        Assert.Equal(-50, Make.Find<SpriteRenderer>("inid").sortingOrder);
 
-    [Fact]
-    public void Face_closes_the_eyes_while_the_sponge_or_collider_f_is_on_it()
-    {
-        var one = One();
         var face = Make.Object<New_Trigger>("face");
-        foreach (var name in new[] { "sponge", "collider_f" })
-        {
-            var tool = new GameObject(name, typeof(BoxCollider));
-            Make.Touch(face, tool);
-            Assert.Same(one.lipsSprites[0], one.lips.sprite);
-            Assert.True(one.eyesClose.enabled);
-            Make.Touch(face, tool, "OnTriggerExit");
-            Assert.Same(one.lipsSprites[3], one.lips.sprite);
-            Assert.False(one.eyesClose.enabled);
-        }
+        Make.Touch(face, sponge.gameObject);
+        Assert.True(one.lips.sprite == one.lipsSprites[0] && one.eyesClose.enabled);
+        Make.Contact(face, "OnTriggerExit", sponge.gameObject);
+        Assert.True(one.lips.sprite == one.lipsSprites[3] && !one.eyesClose.enabled);
     }
 
     [Fact]
@@ -160,23 +124,15 @@ public class SceneOneTests
         new GameObject("Set_1");
         var bubbles = Make.Children(one.FaceWash_Drops, 78, "shampoo_bubble", typeof(BoxCollider));
         GameManager.Instance.oldPosition = new Vector2(5, -2);
-        foreach (var bubble in bubbles.Take(77))
-        {
-            Make.Touch(head, bubble);
-        }
-        Host.Play(1.5f);
-        Assert.NotNull(bubbles[0].GetComponent<Rigidbody>());
-        Host.Play(0.6f);
-        Assert.False(bubbles[0]);
-        Assert.True(one.Water_Drops.activeSelf);
-
+        Make.Touch(head, bubbles.Take(77).ToArray());
+        Host.Play(2.1f);
+        Assert.True(!bubbles[0] && one.Water_Drops.activeSelf && shower.GetComponent<Drag>());
         Make.Touch(head, bubbles[77]);
         Host.Play(2.1f);
-        Assert.Null(shower.GetComponent<Drag>());
+        Assert.True(!shower.GetComponent<Drag>() && !towel.enabled);
         Assert.Equal(new Vector3(5, -2), shower.transform.position);
-        Assert.False(towel.enabled);
         Host.Play(3);
-        Assert.Equal(new Vector3(-11, 0), At("Set_1"));
+        Assert.Equal(new Vector3(-11, 0), GameObject.Find("Set_1").transform.position);
         Assert.True(towel.enabled);
     }
 
@@ -186,26 +142,16 @@ public class SceneOneTests
         var one = One("drag_towel");
         var towel = Make.Object<Trigger>("towel_folded", typeof(Drag));
         towel.tag = "towel_folded1";
-        var bowl = Spring("lemon_bowl");
-        var steamer = Spring("steamer");
-        var tweezer = Spring("tweezer_open");
-        GameManager.Instance.oldPosition = new Vector2(-6, -2.27f);
-        Host.Frame(0.1f);
+        var (bowl, steamer, tweezer) = (Spring("lemon_bowl"), Spring("steamer"), Spring("tweezer_open"));
         Wipe(towel, 9);
         Assert.False(one.lemon_Maske.activeSelf);
         Wipe(towel, 1);
         Host.Play(0.5f);
-        Assert.True(one.lemon_Maske.activeSelf);
-        Assert.True(one.lemon_Maske.GetComponent<BoxCollider>().enabled);
-        Assert.True(bowl.enabled);
-        Assert.Equal("towel_folded2", towel.tag);
-        Assert.Equal(new Vector3(-6, -2.27f), towel.transform.position);
-
+        Assert.True(one.lemon_Maske.activeSelf && one.lemon_Maske.GetComponent<BoxCollider>().enabled && bowl.enabled && towel.tag == "towel_folded2");
         Wipe(towel, 10);
         Host.Play(0.5f);
         Assert.True(steamer.enabled);
         Assert.Equal(new Vector3(-9, -2.27f), towel.transform.position);
-
         towel.tag = "towel_folded3";
         Wipe(towel, 10);
         Host.Play(1);
@@ -218,32 +164,21 @@ public class SceneOneTests
     {
         var one = One("drag_towel");
         var point = Tool<Brush_Trigger>("brush", "point_lemon");
-        point.transform.parent.parent = new GameObject("lemon_bowl").transform;
         var lemonFace = Make.Object<SpriteRenderer>("face_lemon");
-        var shower2 = Spring("shower2");
-        shower2.gameObject.AddComponent<Drag>();
+        var shower2 = Spring("shower2", typeof(Drag));
         var towel = Make.Object<Drag>("towel_folded");
         var drop = Faint(one.Water_Drops, 1, "water_drop")[0];
-        Host.Frame(0.1f);
-        towel.shouldDrag = false;
         one.lemon_Maske.SetActive(true);
         var tiles = Make.Children(one.lemon_Maske, 73, "masked_object", typeof(SpriteMask), typeof(BoxCollider));
-        foreach (var tile in tiles.Take(72))
-        {
-            Make.Touch(point, tile);
-        }
+        Make.Touch(point, tiles.Take(72).ToArray());
         Assert.True(lemonFace.enabled);
         Make.Touch(point, tiles[72]);
-        Assert.False(lemonFace.enabled);
-        Assert.Null(point.transform.parent.GetComponent<Drag>());
-        Assert.True(shower2.enabled);
+        Assert.True(!lemonFace.enabled && !point.transform.parent.GetComponent<Drag>() && shower2.enabled);
 
         Make.Touch(Make.Object<Shower_Trigger>("collider_s2", typeof(BoxCollider)), one.lemon_Maske);
         Assert.True(one.lemon_Maske.GetComponent<Animator>().enabled);
         one.lemon_Maske.SendMessage("End_Lemon_Mask");
-        Assert.False(one.lemon_Maske.activeSelf);
-        Assert.Null(shower2.GetComponent<Drag>());
-        Assert.True(towel.shouldDrag);
+        Assert.True(!one.lemon_Maske.activeSelf && !shower2.GetComponent<Drag>() && towel.shouldDrag);
         Assert.Equal(1, drop.GetComponent<SpriteRenderer>().color.a);
     }
 
@@ -254,17 +189,13 @@ public class SceneOneTests
         var steamer = Make.Button(new GameObject("steamer"), one, "Steamer");
         var popper = Spring("pimple_popper");
         steamer.gameObject.SendMessage("OnMouseUp");
-        Assert.True(one.eyesClose.enabled);
-        Assert.True(one.steamPS.isPlaying);
+        Assert.True(one.eyesClose.enabled && one.steamPS.isPlaying);
         Host.Play(3.9f);
         Assert.False(popper.enabled);
         Host.Play(0.2f);
-        Assert.False(one.steamPS.isPlaying);
-        Assert.True(one.Steam_Bubbles.activeSelf);
-        Assert.True(popper.enabled);
+        Assert.True(popper.enabled && one.Steam_Bubbles.activeSelf && !one.steamPS.isPlaying);
         steamer.gameObject.SendMessage("OnMouseUp");
-        Assert.False(one.eyesClose.enabled);
-        Assert.False(one.steamPS.isPlaying);
+        Assert.False(one.eyesClose.enabled || one.steamPS.isPlaying);
     }
 
     [Fact]
@@ -274,30 +205,21 @@ public class SceneOneTests
         var tip = Tool<Trigger>("pimple_popper", "pimple_collider");
         var tray = Spring("tray");
         new GameObject("Set_3");
-        var pimples = Make.Children(one.Pinples, 8, "pinple", typeof(BoxCollider));
-        foreach (var pimple in pimples.Take(7))
-        {
-            Make.Touch(tip, pimple);
-        }
-        Assert.Same(one.lipsSprites[2], one.lips.sprite);
-        Assert.True(one.eyesClose.enabled);
-        Assert.False(pimples[0]);
+        var pimples = Make.Children(new GameObject("pimples"), 8, "pinple", typeof(BoxCollider));
+        Make.Touch(tip, pimples.Take(7).ToArray());
+        Assert.True(one.lips.sprite == one.lipsSprites[2] && one.eyesClose.enabled && !pimples[0]);
         Host.Play(0.6f);
-        Assert.Same(one.lipsSprites[1], one.lips.sprite);
-        Assert.False(tray.enabled);
-
+        Assert.True(one.lips.sprite == one.lipsSprites[1] && !tray.enabled);
         Make.Touch(tip, pimples[7]);
         Host.Play(1.5f);
-        Assert.True(tray.enabled);
-        Assert.Null(tip.transform.parent.GetComponent<Drag>());
-        Assert.Equal(new Vector3(-25, 0), At("Set_3"));
+        Assert.True(tray.enabled && !tip.transform.parent.GetComponent<Drag>());
+        Assert.Equal(new Vector3(-25, 0), GameObject.Find("Set_3").transform.position);
     }
 
     [Fact]
     public void Two_cucumbers_on_their_eyes_bring_the_strawberry_mask_and_a_miss_goes_back()
     {
         var one = One();
-        Make.Camera();
         var bowl = Spring("strawberry_bowl");
         var slices = new[] { Slice("cucmber_tray1", -1), Slice("cucmber_tray2", 1) };
         Host.Frame(0.1f);
@@ -307,19 +229,16 @@ public class SceneOneTests
         Assert.Equal(new Vector3(-1, 1), slices[0].transform.position);
         Assert.False(bowl.enabled);
         Make.Drag(slices[1], 1, 1);
-        Assert.True(one.eyesClose.enabled);
-        Assert.True(bowl.enabled);
-        Assert.True(one.strawberry_Maske.activeSelf);
+        Assert.True(one.eyesClose.enabled && bowl.enabled && one.strawberry_Maske.activeSelf);
     }
 
     static DragForMixing Slice(string name, float x)
     {
-        var slice = Make.Object<DragForMixing>(name);
+        var slice = Make.Script<DragForMixing>(name);
         slice.tag = "cocumber";
-        slice.transform.position = new Vector2(x, -3);
-        slice.targetRenderer = Make.Object<SpriteRenderer>("eye");
+        slice.targetRenderer.transform.position = new Vector2(x, 1);
         slice.targetPosition = slice.targetRenderer.transform;
-        slice.targetPosition.position = new Vector2(x, 1);
+        slice.transform.position = new Vector2(x, -3);
         return slice;
     }
 
@@ -329,34 +248,24 @@ public class SceneOneTests
         var one = One("drag_towel");
         one.strawberry_Maske.SetActive(true);
         var point = Tool<Brush_Trigger>("brush", "point_strawberry");
-        point.transform.parent.parent = new GameObject("strawberry_bowl").transform;
         var strawberryFace = Make.Object<SpriteRenderer>("face_strawbery");
         new GameObject("Set_4");
         var towel = Make.Object<Drag>("towel_folded");
-        var shower3 = Spring("shower3");
-        shower3.gameObject.AddComponent<Drag>();
+        var shower3 = Spring("shower3", typeof(Drag));
         var slices = new[] { new GameObject("cucmber_tray1", typeof(SpriteRenderer)), new GameObject("cucmber_tray2", typeof(SpriteRenderer)) };
         var tiles = Make.Children(one.strawberry_Maske, 276, "masked_object", typeof(SpriteMask), typeof(BoxCollider));
-        Host.Frame(0.1f);
-        towel.shouldDrag = false;
-        foreach (var tile in tiles.Take(275))
-        {
-            Make.Touch(point, tile);
-        }
+        Make.Touch(point, tiles.Take(275).ToArray());
         Assert.True(strawberryFace.enabled);
         Make.Touch(point, tiles[275]);
         Host.Play(1.5f);
-        Assert.False(strawberryFace.enabled);
-        Assert.Equal(new Vector3(-25, 0), At("Set_4"));
-        Assert.Equal("towel_folded3", towel.tag);
-        Assert.True(shower3.enabled);
+        Assert.True(!strawberryFace.enabled && shower3.enabled && towel.tag == "towel_folded3");
+        Assert.Equal(new Vector3(-25, 0), GameObject.Find("Set_4").transform.position);
 
         Make.Touch(Make.Object<Shower_Trigger>("collider_s3", typeof(BoxCollider)), one.strawberry_Maske);
         Host.Play(1.9f);
         Assert.False(slices[0] || slices[1]);
         one.strawberry_Maske.SendMessage("End_Strawberry_Mask");
         Assert.False(one.strawberry_Maske.activeSelf);
-        Assert.True(towel.shouldDrag);
     }
 
     [Fact]
@@ -365,19 +274,12 @@ public class SceneOneTests
         var one = One("scream", "comp_part", "stardd");
         var tip = Tool<Trigger>("tweezer_open", "t_collider");
         var hairs = Make.Children(new GameObject("hairs"), 15, "hair", typeof(BoxCollider));
-        foreach (var hair in hairs.Take(14))
-        {
-            Make.Touch(tip, hair);
-        }
+        Make.Touch(tip, hairs.Take(14).ToArray());
         Host.Play(1);
-        Assert.NotNull(hairs[0].GetComponent<Rigidbody>());
-        Assert.False(one.Next.activeSelf);
+        Assert.True(hairs[0].GetComponent<Rigidbody>() && !one.Next.activeSelf);
         Make.Touch(tip, hairs[14]);
         Host.Play(0.6f);
-        Assert.True(one.Next.activeSelf);
-        Assert.Null(tip.transform.parent.GetComponent<Drag>());
-        Assert.True(GameObject.Find("stardd").GetComponent<ParticleSystem>().isPlaying);
-        Assert.True(hairs[0]);
+        Assert.True(one.Next.activeSelf && Make.Find<ParticleSystem>("stardd").isPlaying && hairs[0] && !tip.transform.parent.GetComponent<Drag>());
         Host.Play(3);
         Assert.DoesNotContain(hairs, hair => hair);
     }

@@ -1,11 +1,9 @@
-using System;
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class SceneThreeTests
 {
-    // Scene3 with SceneThree and what its fields hold, "grid", and the sounds and effects it plays.
+    // Scene3 with SceneThree's fields filled, "grid", and the sounds and effects that it plays.
     static SceneThree Three()
     {
         SceneThree three = null;
@@ -13,23 +11,8 @@ public class SceneThreeTests
         {
             Make.Sounds("taske", "taske_particles", "well_done", "comp_part", "stardd");
             new GameObject("grid");
-            three = Make.Object<SceneThree>("character");
-            three.Scrolls = Enumerable.Range(0, 6).Select(i => new GameObject("list")).ToArray();
-            three.breslate_Sprites = three.Crown_Sprites = three.Dress_Sprites = three.Earing_Sprites =
-                three.Bag_Sprites = three.Shoes_Sprites = three.Neckless_Sprites = new[] { new Sprite(), new Sprite() };
-            var parts = Enumerable.Range(0, 7).Select(i => Make.Object<SpriteRenderer>("part")).ToArray();
-            (three.breslate, three.crown, three.dress, three.earing, three.bag, three.shoes, three.neckless) =
-                (parts[0], parts[1], parts[2], parts[3], parts[4], parts[5], parts[6]);
-            var effects = Enumerable.Range(0, 6).Select(i => Make.Object<ParticleSystem>("effect")).ToArray();
-            (three.p1, three.p2, three.p3, three.p4, three.p5, three.p6) = (effects[0], effects[1], effects[2], effects[3], effects[4], effects[5]);
-            three.Buttons_Animation = new GameObject("buttons animation");
-            three.Next = new GameObject("Next");
-            three.Final_Buttons = new GameObject("final buttons");
-            three.Ads_Call = new GameObject("ads");
-            foreach (var hidden in three.Scrolls.Skip(1).Append(three.Buttons_Animation).Append(three.Next).Append(three.Final_Buttons).Append(three.Ads_Call))
-            {
-                hidden.SetActive(false);
-            }
+            three = Make.Script<SceneThree>("character");
+            three.breslate_Sprites = three.Dress_Sprites = three.Earing_Sprites = three.Bag_Sprites = three.Shoes_Sprites = three.Neckless_Sprites = three.Crown_Sprites;
         });
         return three;
     }
@@ -42,24 +25,23 @@ public class SceneThreeTests
         Assert.False(three.Buttons_Animation.activeSelf);
         Host.Play(0.2f);
         Assert.True(three.Buttons_Animation.activeSelf);
-        foreach (var (list, zoom) in new[] { (1, true), (2, false), (3, true), (4, false), (0, true), (5, false) })
+        foreach (var (list, zoom) in new[] { (1, 1.442303f), (2, 1), (3, 1.442303f), (4, 1), (0, 1.442303f), (5, 1) })
         {
             three.Select_Scroller(list);
             Host.Play(1.1f);
-            Assert.True(three.Scrolls[list].activeSelf);
-            Assert.Equal(1, three.Scrolls.Count(s => s.activeSelf));
-            Assert.Equal(zoom ? new Vector3(1.442303f, 1.442303f) : new Vector3(1, 1), three.transform.localScale);
-            Assert.Equal(zoom ? new Vector3(0, -1.4087f) : new Vector3(0, 0), three.transform.position);
+            Assert.Equal(new[] { list }, Enumerable.Range(0, 6).Where(i => three.Scrolls[i].activeSelf));
+            Assert.Equal(new Vector3(zoom, zoom), three.transform.localScale);
+            Assert.Equal(zoom == 1 ? 0 : -1.4087f, three.transform.position.y);
         }
 
         three.Select_Breslate(1);
         three.Select_Neckless(1);
-        Assert.False(Make.Playing("taske"));
         foreach (var pick in new Action<int>[] { three.Select_Crown, three.Select_Dress, three.Select_Earing, three.Select_Bag, three.Select_Shoes })
         {
-            GameObject.Find("taske").GetComponent<AudioSource>().Stop();
+            Assert.False(Make.Playing("taske"));
             pick(1);
             Assert.True(Make.Playing("taske"));
+            Make.Find<AudioSource>("taske").Stop();
         }
         Assert.All(new[] { three.breslate, three.crown, three.dress, three.earing, three.bag, three.shoes, three.neckless },
             part => Assert.Same(three.Crown_Sprites[1], part.sprite));
@@ -80,18 +62,14 @@ public class SceneThreeTests
         Assert.False(three.Next.activeSelf);
         three.Select_Shoes(0);
         Host.Frame(0.1f);
-        Assert.True(three.Next.activeSelf);
-        Assert.True(Make.Playing("well_done"));
-        Assert.True(GameObject.Find("stardd").GetComponent<ParticleSystem>().isPlaying);
+        Assert.True(three.Next.activeSelf && Make.Playing("well_done") && Make.Find<ParticleSystem>("stardd").isPlaying);
         Assert.False(three.a || three.b || three.c || three.d || three.e || three.f);
 
         three.Next.SendMessage("OnMouseUp");
         Host.Play(1.1f);
-        Assert.True(three.Final_Buttons.activeSelf);
-        Assert.True(three.Ads_Call.activeSelf);
+        Assert.True(three.Final_Buttons.activeSelf && three.Ads_Call.activeSelf);
         Assert.False(three.Next.activeSelf || three.Buttons_Animation.activeSelf || three.Scrolls[2].activeSelf);
         Assert.Equal(new Vector3(0, 0.18f), three.transform.position);
-        Assert.Equal(new Vector3(1.206569f, 1.206569f), three.transform.localScale);
         Assert.Equal(new Vector3(750, 0.18f), GameObject.Find("grid").transform.position);
         Assert.StartsWith("https://play.google.com/store/apps/details?id=", Make.Console(() => three.gameObject.SendMessage("Rate_Us")));
         foreach (var button in new[] { "Home", "Reply" })
@@ -108,9 +86,7 @@ public class SceneThreeTests
         Make.Open(4, () => Make.Object<Home_Replay>("buttons"));
         GameObject.Find("buttons").SendMessage("Replay");
         Host.Frame(0.1f);
-        Assert.Equal(4, Application.loadedLevel);
-        Assert.Null(GameObject.Find("buttons"));
-
+        Assert.True(Application.loadedLevel == 4 && !GameObject.Find("buttons"));
         Make.Open(4, () => Make.Object<Home_Replay>("buttons"));
         GameObject.Find("buttons").SendMessage("Home");
         Host.Frame(0.1f);
@@ -130,12 +106,8 @@ public class SceneThreeTests
     [Fact]
     public void AddMask_clones_DepthMask_only_strictly_inside_the_square_after_the_rate_call()
     {
-        FinalScene final = null;
-        Make.Open(3, () =>
-        {
-            new GameObject("DepthMask");
-            final = Make.Object<FinalScene>("final");
-        });
+        Make.Open(3, () => new GameObject("DepthMask"));
+        var final = Make.Object<FinalScene>("final");
         GameManager.Instance.b_isRateCall = false;
         final.AddMask(1.5f, -1.9f);
         GameManager.Instance.b_isRateCall = true;

@@ -1,5 +1,3 @@
-using System;
-using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -7,51 +5,26 @@ using Xunit;
 
 public class SceneTwoTests
 {
-    // Scene2 with SceneTwo and what its fields hold, "inid", "close_eyes", the camera, the event system
-    // and the given sounds.
+    // Scene2 with SceneTwo's fields filled, and the objects and sounds that its code finds.
     static SceneTwo Two(params string[] sounds)
     {
         SceneTwo two = null;
         Make.Open(2, () =>
         {
             Make.Sounds(sounds);
-            Make.Camera();
             Make.Object<EventSystem>("EventSystem");
             new GameObject("inid", typeof(SpriteRenderer));
             new GameObject("close_eyes", typeof(SpriteRenderer));
-            two = Make.Object<SceneTwo>("SceneTwo");
-            two.Scrollers = Enumerable.Range(0, 4).Select(i => new GameObject("scroller")).ToArray();
-            foreach (var scroller in two.Scrollers.Skip(1))
+            two = Make.Script<SceneTwo>("SceneTwo");
+            foreach (var picked in new[] { two.blushOnRenderer, two.lipstickRenderer, two.lenseRenderer })
             {
-                scroller.SetActive(false);
+                picked.gameObject.AddComponent<Animator>().enabled = false;
             }
-            two.blushOnRenderer = Picked("blush image");
-            two.lipstickRenderer = Picked("lipstick image");
-            two.lenseRenderer = Picked("lens image");
-            two.blushonSprites = two.lipstickSprites = two.eyeLashesSprites = two.lenseSprites = new[] { new Sprite(), new Sprite() };
-            two.blushOnRendererOnFace = Make.Object<SpriteRenderer>("blush on face");
-            two.blushOnRendererOnFacePlaced = Make.Object<SpriteRenderer>("blush placed");
-            two.lipstickRendererOnFace = Make.Object<SpriteRenderer>("lipstick on face");
-            two.lipstickRendererOnFacePlaced = Make.Object<SpriteRenderer>("lipstick placed");
-            two.EyeLashesRendererOnFace = Make.Object<SpriteRenderer>("lashes");
-            two.LenseRendererOnDrag = Make.Object<SpriteRenderer>("lens on drag");
-            two.BlushOnMaskObject = new GameObject("blush tiles");
-            two.LipstickMaskObject = new GameObject("lipstick tiles");
-            two.EyeLashesMaskObject = new GameObject("eyeshade tiles");
-            two.Next = Make.Hidden("Next");
         });
         return two;
     }
 
-    // The UI image that shows the picked item, its Animator off.
-    static Image Picked(string name)
-    {
-        var image = Make.Object<Image>(name, typeof(Animator));
-        image.GetComponent<Animator>().enabled = false;
-        return image;
-    }
-
-    // Clicks a new UI button: it becomes the selected object, then its Select_ method runs with its index.
+    // Clicks a UI button: it becomes the selected object, then select runs with its index.
     static Sprite Press(Action<int> select, int index)
     {
         var button = Make.Object<Image>("button");
@@ -61,69 +34,52 @@ public class SceneTwoTests
         return button.sprite;
     }
 
-    // A tool holding the trigger T, a Drag and its own particles as T's ps.
-    static T Tool<T>(string name) where T : Component => Make.Object<T>(name, typeof(Drag), typeof(ParticleSystem));
+    static bool Shown(string name) => Make.Find<SpriteRenderer>(name).enabled;
 
-    static bool Shown(string name) => GameObject.Find(name).GetComponent<SpriteRenderer>().enabled;
-
-    static bool Effect(string name) => GameObject.Find(name).GetComponent<ParticleSystem>().isPlaying;
+    static bool Effect(string name) => Make.Find<ParticleSystem>(name).isPlaying;
 
     [Fact]
     public void Tabs_show_the_chosen_scroller_and_push_inid_back()
     {
         var two = Two();
         Press(two.Select_Scrollers, 2);
-        Assert.True(two.Scrollers[2].activeSelf);
-        Assert.False(two.Scrollers[0].activeSelf);
-        Assert.Equal(-100, GameObject.Find("inid").GetComponent<SpriteRenderer>().sortingOrder);
+        Assert.True(two.Scrollers[2].activeSelf && !two.Scrollers[0].activeSelf);
+        Assert.Equal(-100, Make.Find<SpriteRenderer>("inid").sortingOrder);
     }
 
     [Fact]
     public void Blush_pick_resets_its_tiles_and_painting_them_sets_the_blush_flag()
     {
         var two = Two("taske", "goodJob", "face_part");
-        var brush = Tool<Blush_On_Trigger>("blush brush");
-        brush.GetComponent<Drag>().IsBlushOn = true;
-        brush.ps = brush.GetComponent<ParticleSystem>();
-        brush.endVal = 1;
-        brush.count = 1;
+        var brush = Make.Script<Blush_On_Trigger>("blush brush");
+        brush.gameObject.AddComponent<Drag>().IsBlushOn = true;
+        (brush.endVal, brush.count) = (1, 1);
         var tiles = Make.Children(two.BlushOnMaskObject, 2, "blush", typeof(SpriteMask), typeof(BoxCollider));
         tiles[0].GetComponent<SpriteMask>().enabled = false;
-        Host.Frame(0.1f);
         var picked = Press(two.Select_Blush_On, 1);
-        Assert.Equal(0, brush.count);
-        Assert.True(tiles[0].GetComponent<SpriteMask>().enabled);
-        Assert.False(two.EyeLashesRendererOnFace.enabled);
-        Assert.False(Shown("close_eyes"));
+        Assert.True(brush.count == 0 && tiles[0].GetComponent<SpriteMask>().enabled && two.blushOnRenderer.GetComponent<Animator>().enabled);
+        Assert.False(two.EyeLashesRendererOnFace.enabled || Shown("close_eyes"));
         Assert.Same(picked, two.blushOnRenderer.sprite);
-        Assert.True(two.blushOnRenderer.GetComponent<Animator>().enabled);
         Assert.Same(two.blushonSprites[1], two.blushOnRendererOnFace.sprite);
         Make.Drag(brush, 0, 0);
-        Assert.True(Effect("face_part"));
-        Assert.True(Make.Playing("taske"));
+        Assert.True(Effect("face_part") && Make.Playing("taske"));
 
         Make.Touch(brush, tiles[0]);
-        Assert.True(two.a);
-        Assert.False(tiles[0].GetComponent<SpriteMask>().enabled);
-        Assert.False(Make.Playing("goodJob"));
+        Assert.True(two.a && !tiles[0].GetComponent<SpriteMask>().enabled && !Make.Playing("goodJob"));
         Make.Touch(brush, tiles[1]);
-        Assert.True(Make.Playing("goodJob"));
-        Assert.Equal(0, brush.count);
+        Assert.True(Make.Playing("goodJob") && brush.ps.isPlaying && brush.count == 0);
     }
 
     [Fact]
     public void Lipstick_shrinks_while_held_and_its_91st_tile_is_praised()
     {
         var two = Two("taske", "nice", "lips_part");
-        var lipstick = Tool<Lipstick_Trigger>("lipstick");
-        lipstick.GetComponent<Drag>().IsLipstick = true;
-        lipstick.ps = lipstick.GetComponent<ParticleSystem>();
+        var lipstick = Make.Script<Lipstick_Trigger>("lipstick");
+        lipstick.gameObject.AddComponent<Drag>().IsLipstick = true;
         lipstick.count = 5;
         var tiles = Make.Children(two.LipstickMaskObject, 91, "lipstick", typeof(SpriteMask), typeof(BoxCollider));
-        Host.Frame(0.1f);
         var picked = Press(two.Select_Lipstick, 1);
-        Assert.Equal(0, lipstick.count);
-        Assert.Same(picked, two.lipstickRenderer.sprite);
+        Assert.True(lipstick.count == 0 && two.lipstickRenderer.sprite == picked);
         lipstick.gameObject.SendMessage("OnMouseDown");
         Host.Play(0.3f);
         Assert.Equal(0.5f, lipstick.transform.localScale.x);
@@ -132,12 +88,8 @@ public class SceneTwoTests
         Assert.Equal(1, lipstick.transform.localScale.x);
         Assert.True(Effect("lips_part"));
 
-        foreach (var tile in tiles.Take(90))
-        {
-            Make.Touch(lipstick, tile);
-        }
-        Assert.True(two.b);
-        Assert.False(Make.Playing("nice"));
+        Make.Touch(lipstick, tiles.Take(90).ToArray());
+        Assert.True(two.b && !Make.Playing("nice"));
         Make.Touch(lipstick, tiles[90]);
         Assert.True(Make.Playing("nice"));
     }
@@ -149,45 +101,36 @@ public class SceneTwoTests
         var eye = Make.Object<SpriteRenderer>("lens");
         var lens = two.LenseRendererOnDrag.gameObject.AddComponent<Drag>();
         lens.IsLense = true;
-        lens.transform.position = new Vector2(4, -3);
         Host.Frame(0.1f);
         Press(two.Select_Lense, 1);
         Assert.Same(two.lenseSprites[1], GameManager.Instance.Selected_Lense);
-        Assert.Equal(100, GameObject.Find("inid").GetComponent<SpriteRenderer>().sortingOrder);
+        Assert.Equal(100, Make.Find<SpriteRenderer>("inid").sortingOrder);
         Make.Drag(lens, 3, 3);
-        Assert.Null(eye.sprite);
-        Assert.False(two.c);
-
+        Assert.False(eye.sprite || two.c);
         Make.Drag(lens, 0.2f, 0.1f);
         Assert.Same(two.lenseSprites[1], eye.sprite);
-        Assert.True(two.c);
-        Assert.True(Effect("par1"));
+        Assert.True(two.c && Effect("par1"));
     }
 
     [Fact]
     public void Lashes_close_the_eyes_and_a_full_eyeshade_opens_them()
     {
         var two = Two("taske", "well_done", "par1");
-        var brush = Tool<EyeShade_Trigger>("eyeshade brush");
-        brush.GetComponent<Drag>().IsEyeShades = true;
-        brush.ps = brush.GetComponent<ParticleSystem>();
+        var brush = Make.Script<EyeShade_Trigger>("eyeshade brush");
+        brush.gameObject.AddComponent<Drag>().IsEyeShades = true;
         brush.endVal = 1;
         var tiles = Make.Children(two.EyeLashesMaskObject, 2, "eyeshade", typeof(SpriteMask), typeof(BoxCollider));
-        Host.Frame(0.1f);
         Press(two.Select_EyeLashes, 1);
         Assert.Same(two.eyeLashesSprites[1], two.EyeLashesRendererOnFace.sprite);
-        Assert.True(two.EyeLashesRendererOnFace.enabled);
-        Assert.True(Shown("close_eyes"));
+        Assert.True(two.EyeLashesRendererOnFace.enabled && Shown("close_eyes"));
         brush.gameObject.SendMessage("OnMouseDown");
         Assert.True(two.Scrollers[3].activeSelf);
 
         Make.Touch(brush, tiles[0]);
-        Assert.True(two.d);
-        Assert.True(Shown("close_eyes"));
+        Assert.True(two.d && Shown("close_eyes"));
         Make.Touch(brush, tiles[1]);
         Assert.True(Make.Playing("well_done"));
-        Assert.False(two.EyeLashesRendererOnFace.enabled);
-        Assert.False(Shown("close_eyes"));
+        Assert.False(two.EyeLashesRendererOnFace.enabled || Shown("close_eyes"));
     }
 
     [Fact]
@@ -205,7 +148,6 @@ public class SceneTwoTests
         two.Next.SendMessage("OnMouseUp");
         Host.Frame(0.1f);
         Assert.Equal(3, Application.loadedLevel);
-
         Two();
         Make.Escape();
         Assert.Equal(1, Application.loadedLevel);
