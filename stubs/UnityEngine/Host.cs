@@ -60,7 +60,10 @@ namespace UnityEngine
             }
             foreach (var c in coroutines.Where(c => c.frame < frame && c.wakeAt <= now).ToList())
             {
-                Resume(c);
+                if (coroutines.Contains(c))
+                {
+                    Resume(c);
+                }
             }
             mouseDown = false;
             if (pendingLevel is int level)

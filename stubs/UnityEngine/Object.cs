@@ -111,6 +111,7 @@ namespace UnityEngine
         {
             var before = Behaviours().Where(b => b.isActiveAndEnabled).ToList();
             activeSelf = value;
+            Host.coroutines.RemoveAll(c => !c.owner.gameObject.activeInHierarchy);
             if (Host.loading)
             {
                 return;
