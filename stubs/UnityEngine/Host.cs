@@ -100,12 +100,15 @@ namespace UnityEngine
             {
                 loading = false;
             }
-            foreach (var b in objects.Skip(first).SelectMany(go => go.components.OfType<MonoBehaviour>()).ToList())
+            Enable(objects.Skip(first).SelectMany(go => go.components.OfType<MonoBehaviour>()).ToList());
+        }
+
+        // Calls OnEnable on the behaviours that are enabled on active objects.
+        internal static void Enable(IEnumerable<MonoBehaviour> behaviours)
+        {
+            foreach (var b in behaviours.Where(b => b.isActiveAndEnabled))
             {
-                if (b.isActiveAndEnabled)
-                {
-                    b.Message("OnEnable");
-                }
+                b.Message("OnEnable");
             }
         }
 

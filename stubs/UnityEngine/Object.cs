@@ -39,10 +39,7 @@ namespace UnityEngine
             copy.transform.position = position;
             if (!Host.loading)
             {
-                foreach (var b in copy.Behaviours().Where(b => b.isActiveAndEnabled))
-                {
-                    b.Message("OnEnable");
-                }
+                Host.Enable(copy.Behaviours());
             }
             return copy;
         }
