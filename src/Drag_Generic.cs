@@ -87,7 +87,7 @@ public class Drag_Generic : MonoBehaviour
 
         if (targetObject)
         {
-            float dist = Vector2.Distance(gameObject.transform.position, targetObject.transform.localPosition);
+            float dist = Vector2.Distance(gameObject.transform.position, targetObject.transform.position);
             // Within 0.08 units the object snaps onto the target and loses its drag script and
             // collider, so it cannot be moved again.
             if (dist < 0.08)

@@ -18,7 +18,7 @@ public class Lipstick_Trigger : MonoBehaviour
             col.gameObject.GetComponent<SpriteMask>().enabled = false;
             FindObjectOfType<SceneTwo>().b = true;
             col.gameObject.GetComponent<BoxCollider>().enabled = false;
-            if (count > 90)
+            if (count > endVal)
             {
                 TS.Sound_Manager.Nice();
                 count = 0;

@@ -9,10 +9,7 @@ public class PopUp : MonoBehaviour {
     public float speed;
     public float xVal;
     public float yVal;
-    /// <summary>
-    /// Stored as a Vector2, so restoring it on disable resets z scale to 0.
-    /// </summary>
-    Vector2 oldScale;
+    Vector3 oldScale;
     // Use this for initialization
     void OnEnable()
     {

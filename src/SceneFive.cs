@@ -10,9 +10,9 @@ public class SceneFive : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-        // GetKey is true on every frame the key is held, so the load can be requested again before
-        // the scene changes; in the first build scene the index would be -1.
-        if (Input.GetKey(KeyCode.Escape))
+        // GetKeyDown is true only on the frame the key is pressed, so one press goes back one
+        // scene; in the first build scene the index would be -1.
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             Application.LoadLevel(Application.loadedLevel - 1);
         }

@@ -60,7 +60,7 @@ public class SceneTwo : MonoBehaviour
 	void Update ()
 	{
             // On Press Back Key
-            if (Input.GetKey(KeyCode.Escape)) {
+            if (Input.GetKeyDown(KeyCode.Escape)) {
                 // Loads the previous build index; on the first scene this would ask for index -1.
                 Application.LoadLevel(Application.loadedLevel-1);
 			}

@@ -235,10 +235,9 @@ public class Trigger : MonoBehaviour
                     FindObjectOfType<SceneOne>().Lips_And_Eyes(3, false);
                     TS.Sound_Manager.Taske_Complete();
                     countPinples = 0;
-                    // Drag sits on the parent, so the whole tool is locked, yet only this child
-                    // collider is moved.
+                    // Drag sits on the parent, so the whole tool is locked and moved back.
                     Destroy(this.gameObject.transform.parent.GetComponent<Drag>());
-                    this.gameObject.transform.DOMove(GameManager.Instance.oldPosition, 0.3f).SetEase(Ease.OutBack);
+                    this.gameObject.transform.parent.DOMove(GameManager.Instance.oldPosition, 0.3f).SetEase(Ease.OutBack);
                     yield return new WaitForSeconds(0.3f);
                     GameObject.Find("Set_3").transform.DOMove(new Vector2(-25, 0), 1f).SetEase(Ease.OutBack);
                     GameObject.Find("tray").GetComponent<Item_In_Spring>().enabled = true;
@@ -321,10 +320,17 @@ public class Trigger : MonoBehaviour
 }
 public class BgSoundScript : MonoBehaviour
 {
+    static BgSoundScript instance;
     void Start()
     {
-        // Keeps this object alive across scene loads; a new copy appears each time its scene is
-        // loaded again.
+        // Keeps the first copy alive across scene loads; the copy made when its scene is loaded
+        // again is removed.
+        if (instance)
+        {
+            Destroy(gameObject);
+            return;
+        }
+        instance = this;
         DontDestroyOnLoad(gameObject);
     }
 

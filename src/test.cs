@@ -25,7 +25,7 @@ public class test : MonoBehaviour {
     }
     void Update()
     {
-        if (Input.GetMouseButton(0))
+        if (Input.GetMouseButtonDown(0))
         {
             Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit RayHit;
@@ -35,8 +35,7 @@ public class test : MonoBehaviour {
             {
                 offset = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
 
-                // A new copy is made every frame the button is held, so holding still still piles
-                // copies on one spot.
+                // One copy for each press of the button.
                 GameObject go = Instantiate(DPM, new Vector3(offset.x, offset.y, 0), Quaternion.identity);
             }
         }

@@ -50,7 +50,7 @@ public class ComponentTests
         Assert.Equal(new Vector3(6.26f, -1.02f), shower.transform.position);
         Make.Drag(towel, 3, 3);
         Host.Play(0.4f);
-        Assert.Equal(new Vector3(0, 0), towel.transform.position);
+        Assert.Equal(Vector3.zero, towel.transform.position);
     }
 
     [Fact]
@@ -58,8 +58,8 @@ public class ComponentTests
     {
         Make.Open(4, null);
         var item = Make.Object<Drag_Generic>("item");
-        (item.min_x, item.max_x, item.min_y, item.max_y, item.targetObject) = (-2, 2, -2, 2, new GameObject("target"));
-        item.targetObject.transform.position = new Vector2(1, 1);
+        (item.min_x, item.max_x, item.min_y, item.max_y, item.targetObject) = (-2, 2, -2, 2, Make.Children(new GameObject("base"), 1, "target")[0]);
+        item.targetObject.transform.parent.position = new Vector2(1, 1);
         Make.Drag(item, 5, -5);
         Assert.Equal(new Vector3(2, -2), item.transform.localPosition);
         Make.Drag(item, 1.05f, 0.95f);
@@ -120,19 +120,21 @@ public class ComponentTests
         Make.Drag(flavour, 0, 0);
         Host.Play(0.7f);
         Assert.Equal(new Vector3(0, 0, 30), flavour.transform.eulerAngles);
-        Assert.Equal(new Vector3(0, 0), flavour.transform.position);
+        Assert.Equal(Vector3.zero, flavour.transform.position);
         Assert.True(flavour.GetComponent<BoxCollider>().enabled && !flavour.gameObject.GetComponent<DragForMixing>() && !flavour.objectParticles.isPlaying);
     }
 
     [Fact]
-    public void Spawner_copies_DPM_under_the_held_button_only_where_no_collider_is()
+    public void Spawner_copies_DPM_under_each_click_only_where_no_collider_is()
     {
         Make.Open(4, () => Make.Object<test>("spawner").DPM = new GameObject("DPM"));
-        Host.mouseHeld = true;
+        Host.mouseHeld = Host.mouseDown = true;
         Make.Mouse(0, 0);
         Host.Frame(0.1f);
-        Assert.Null(GameObject.Find("DPM(Clone)"));
         Make.Mouse(3, 2);
+        Host.Frame(0.1f);
+        Assert.Null(GameObject.Find("DPM(Clone)"));
+        Host.mouseDown = true;
         Host.Frame(0.1f);
         Assert.Equal(3, GameObject.Find("DPM(Clone)").transform.position.x, 3);
     }
@@ -182,7 +184,7 @@ public class ComponentTests
         Assert.InRange(pop.transform.localScale.x, 1.25f, 1.4f);
         pop.enabled = false;
         Host.Play(0.35f);
-        Assert.Equal(new Vector3(1, 1, 0), pop.transform.localScale);
+        Assert.Equal(Vector3.one, pop.transform.localScale);
     }
 
     [Fact]
@@ -208,7 +210,7 @@ public class ComponentTests
         Assert.Equal(1.5f, Camera.main.aspect);
         spring.enabled = true;
         Host.Play(0.4f);
-        Assert.Equal(new Vector3(0, 0), spring.transform.position);
+        Assert.Equal(Vector3.zero, spring.transform.position);
         Host.Play(0.7f);
         Assert.Equal(new Vector3(0, 3), spring.transform.position);
     }

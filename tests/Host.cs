@@ -82,11 +82,11 @@ static class Make
         return button;
     }
 
-    // Holds Escape for a frame.
+    // Holds Escape for six frames.
     public static void Escape()
     {
         Host.keys.Add(KeyCode.Escape);
-        Host.Frame(0.1f);
+        Host.Play(0.1f);
     }
 
     // Delivers each other object's trigger contact to the tool.

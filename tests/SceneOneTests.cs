@@ -26,7 +26,7 @@ public class SceneOneTests
     }
 
     // The next tool, waiting for its Item_In_Spring to be enabled.
-    static Item_In_Spring Spring(string name, params System.Type[] others)
+    static Item_In_Spring Spring(string name, params Type[] others)
     {
         var spring = Make.Object<Item_In_Spring>(name, others);
         spring.enabled = false;

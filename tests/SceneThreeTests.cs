@@ -98,7 +98,7 @@ public class SceneThreeTests
     [InlineData(5, typeof(SceneFive))]
     public void Escape_loads_the_previous_level(int level, Type scene)
     {
-        Make.Open(level, () => new GameObject("scene", scene));
+        Make.Open(level, () => GameObject.DontDestroyOnLoad(new GameObject("scene", scene)));
         Make.Escape();
         Assert.Equal(level - 1, Application.loadedLevel);
     }

@@ -76,7 +76,7 @@ public class SceneTwoTests
         var two = Two("taske", "nice", "lips_part");
         var lipstick = Make.Script<Lipstick_Trigger>("lipstick");
         lipstick.gameObject.AddComponent<Drag>().IsLipstick = true;
-        lipstick.count = 5;
+        lipstick.count = lipstick.endVal = 90;
         var tiles = Make.Children(two.LipstickMaskObject, 91, "lipstick", typeof(SpriteMask), typeof(BoxCollider));
         var picked = Press(two.Select_Lipstick, 1);
         Assert.True(lipstick.count == 0 && two.lipstickRenderer.sprite == picked);

@@ -112,6 +112,7 @@ namespace UnityEngine
     {
         public static Vector3 mousePosition => Host.mousePosition;
         public static bool GetKey(KeyCode key) => Host.keys.Contains(key);
+        public static bool GetKeyDown(KeyCode key) => Host.keys.Contains(key) && !Host.keysBefore.Contains(key);
         public static bool GetMouseButton(int button) => button == 0 && Host.mouseHeld;
         public static bool GetMouseButtonDown(int button) => button == 0 && Host.mouseDown;
     }

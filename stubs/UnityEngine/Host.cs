@@ -23,6 +23,8 @@ namespace UnityEngine
         public static Vector3 mousePosition;
         public static bool mouseHeld, mouseDown;
         public static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
+        // The keys that were held in the last frame, so that GetKeyDown sees a new press only.
+        internal static readonly HashSet<KeyCode> keysBefore = new HashSet<KeyCode>();
 
         // Starts a new run on the level: every object goes, the clock and input are reset, then build makes
         // the level's objects.
@@ -39,6 +41,7 @@ namespace UnityEngine
             mousePosition = Vector3.zero;
             mouseHeld = mouseDown = false;
             keys.Clear();
+            keysBefore.Clear();
             Load(level, build);
         }
 
@@ -66,6 +69,8 @@ namespace UnityEngine
                 }
             }
             mouseDown = false;
+            keysBefore.Clear();
+            keysBefore.UnionWith(keys);
             if (pendingLevel is int level)
             {
                 pendingLevel = null;
