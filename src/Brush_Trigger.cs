@@ -88,7 +88,4 @@ public class Brush_Trigger : MonoBehaviour
 
 
     }
-    public Brush_Trigger()
-    {
-    }
 }

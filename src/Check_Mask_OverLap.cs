@@ -20,7 +20,4 @@ public class Check_Mask_OverLap : MonoBehaviour
             GameManager.Instance.isMaskOverride = false;
         }
     }
-    public Check_Mask_OverLap() 
-    {
-    }
 }
