@@ -13,7 +13,7 @@ public class Drag : MonoBehaviour
     private Vector3 offset;
     public ParticleSystem Particles;
     public Sprite mouseDownSprite;
-    Sprite temp;
+    Sprite oldSprite;
     public bool shouldDrag;
     public bool IsLipstick;
     public bool IsLense;
@@ -24,7 +24,7 @@ public class Drag : MonoBehaviour
     /// Set on each OnMouseDrag frame and read on release. Only lenses update it.
     /// </summary>
     bool isCorrectPlace;
-    SpriteRenderer ob;
+    SpriteRenderer lensRenderer;
 
     public event Action ActionDownEvent;
     public event Action ActionMoveEvent;
@@ -36,8 +36,8 @@ public class Drag : MonoBehaviour
         shouldDrag = true;
         if (IsLense)
         {
-            // ob is looked up only for lenses and is used only behind IsLense checks.
-            ob = GameObject.Find("lens").GetComponent<SpriteRenderer>();
+            // lensRenderer is looked up only for lenses and is used only behind IsLense checks.
+            lensRenderer = GameObject.Find("lens").GetComponent<SpriteRenderer>();
         }
     }
 
@@ -51,7 +51,7 @@ public class Drag : MonoBehaviour
         if (mouseDownSprite)
         {
             // Keep the resting sprite so that release and OnDestroy can put it back.
-            temp = gameObject.GetComponent<SpriteRenderer>().sprite;
+            oldSprite = gameObject.GetComponent<SpriteRenderer>().sprite;
         }
 
         // Shared by all tools, so the last one grabbed overwrites it. It is stored as a Vector2,
@@ -125,10 +125,10 @@ public class Drag : MonoBehaviour
         {
             // The comparisons are strict, so a tool exactly on the edge of the lens bounds doesn't
             // count as placed.
-            if (currentPosition.x > ob.bounds.min.x
-                && currentPosition.x < ob.bounds.max.x
-                && currentPosition.y > ob.bounds.min.y
-                && currentPosition.y < ob.bounds.max.y)
+            if (currentPosition.x > lensRenderer.bounds.min.x
+                && currentPosition.x < lensRenderer.bounds.max.x
+                && currentPosition.y > lensRenderer.bounds.min.y
+                && currentPosition.y < lensRenderer.bounds.max.y)
             {
                 isCorrectPlace = true;
             }
@@ -159,7 +159,7 @@ public class Drag : MonoBehaviour
         {
             GameObject.FindObjectOfType<SceneTwo>().c = true;
             GameObject.Find("inid").GetComponent<SpriteRenderer>().sortingOrder = -100;
-			ob.sprite = gameObject.GetComponent<SpriteRenderer>().sprite;
+			lensRenderer.sprite = gameObject.GetComponent<SpriteRenderer>().sprite;
             GameObject.Find("par1").GetComponent<ParticleSystem>().Play();
             TS.Sound_Manager.Play_Sound("taske");
         }
@@ -179,7 +179,7 @@ public class Drag : MonoBehaviour
         }
         if (mouseDownSprite)
         {
-            gameObject.GetComponent<SpriteRenderer>().sprite = temp;
+            gameObject.GetComponent<SpriteRenderer>().sprite = oldSprite;
         }
         if (IsLipstick)
         {
@@ -221,7 +221,7 @@ public class Drag : MonoBehaviour
         Debug.Log("destroy " + gameObject.name);
         if (mouseDownSprite)
         {
-            gameObject.GetComponent<SpriteRenderer>().sprite = temp;
+            gameObject.GetComponent<SpriteRenderer>().sprite = oldSprite;
         }
         if (Particles)
         {

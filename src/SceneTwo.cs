@@ -180,14 +180,14 @@ public class SceneTwo : MonoBehaviour
         EyeLashesRendererOnFace.sprite = eyeLashesSprites[i];
     }
     // Mask_Reset Setter
-    void Mask_Reset(GameObject ob, bool flag)
+    void Mask_Reset(GameObject maskObject, bool flag)
 	{	
         // Each child must carry both a SpriteMask and a BoxCollider, or GetComponent returns null
         // and this throws.
-        for (int i = 0; i < ob.transform.childCount; i++)
+        for (int i = 0; i < maskObject.transform.childCount; i++)
         {
-            ob.transform.GetChild(i).gameObject.GetComponent<SpriteMask>().enabled = flag;
-            ob.transform.GetChild(i).gameObject.GetComponent<BoxCollider>().enabled = flag;
+            maskObject.transform.GetChild(i).gameObject.GetComponent<SpriteMask>().enabled = flag;
+            maskObject.transform.GetChild(i).gameObject.GetComponent<BoxCollider>().enabled = flag;
         }
 	}
     // Next Button
