@@ -183,7 +183,7 @@ public class Drag : MonoBehaviour
         }
         if (IsLipstick)
         {
-            gameObject.transform.DOScale(new Vector2(1f, 1f), 0.2f);
+            gameObject.transform.DOScale(Vector2.one, 0.2f);
             TS.Sound_Manager.Play_Sound("taske");
             GameObject.Find("lips_part").GetComponent<ParticleSystem>().Play();
         }

@@ -226,7 +226,7 @@ public class DragForMixing : MonoBehaviour {
         }
 
         yield return new WaitForSeconds(0.2f);
-        gameObject.transform.DORotate(new Vector3(0, 0, 0), waitForFix, RotateMode.Fast);
+        gameObject.transform.DORotate(Vector3.zero, waitForFix, RotateMode.Fast);
         yield return new WaitForSeconds(waitForFix);
         if (endPosition)
         {

@@ -48,7 +48,7 @@ public class Event_Call_MakeUp : MonoBehaviour
         // wipe all of them again.
         for (int d = 0; d < Water_Drops_.transform.childCount; d++)
         {
-            Water_Drops_.transform.GetChild(d).gameObject.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+            Water_Drops_.transform.GetChild(d).gameObject.GetComponent<SpriteRenderer>().color = Color.white;
             Water_Drops_.transform.GetChild(d).gameObject.GetComponent<BoxCollider>().enabled = true;
         }
         // The used shower slides off to the right.
@@ -67,7 +67,7 @@ public class Event_Call_MakeUp : MonoBehaviour
         FindObjectOfType<SceneOne>().strawberry_Maske.SetActive(false);
         for (int d = 0; d < Water_Drops_.transform.childCount; d++)
         {
-            Water_Drops_.transform.GetChild(d).gameObject.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+            Water_Drops_.transform.GetChild(d).gameObject.GetComponent<SpriteRenderer>().color = Color.white;
             Water_Drops_.transform.GetChild(d).gameObject.GetComponent<BoxCollider>().enabled = true;
         }
         GameObject.Find("shower3").transform.DOMove(new Vector2(10f, -3.53f), 1f).SetEase(Ease.OutBack);

@@ -33,7 +33,7 @@ public class Face_Collider : MonoBehaviour
         {
             targetAnime.enabled = false;
             // On exit the cap returns to its rest position.
-            capTransform.localPosition = new Vector2(0, 0);
+            capTransform.localPosition = Vector2.zero;
         }
     }
 }

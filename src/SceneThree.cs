@@ -84,8 +84,8 @@ public class SceneThree : MonoBehaviour
         }
         else if (i == 2)
         {
-            gameObject.transform.DOMove(new Vector2(0f, 0f), 1f).SetEase(Ease.OutBack);
-            gameObject.transform.DOScale(new Vector2(1f, 1f), 1f).SetEase(Ease.OutBack);
+            gameObject.transform.DOMove(Vector2.zero, 1f).SetEase(Ease.OutBack);
+            gameObject.transform.DOScale(Vector2.one, 1f).SetEase(Ease.OutBack);
         }
         else if (i == 3)
         {
@@ -94,13 +94,13 @@ public class SceneThree : MonoBehaviour
         }
         else if (i == 4)
         {
-            gameObject.transform.DOMove(new Vector2(0f, 0f), 1f).SetEase(Ease.OutBack);
-            gameObject.transform.DOScale(new Vector2(1f, 1f), 1f).SetEase(Ease.OutBack);
+            gameObject.transform.DOMove(Vector2.zero, 1f).SetEase(Ease.OutBack);
+            gameObject.transform.DOScale(Vector2.one, 1f).SetEase(Ease.OutBack);
         }
         else if (i == 5)
         {
-            gameObject.transform.DOMove(new Vector2(0f, 0f), 1f).SetEase(Ease.OutBack);
-            gameObject.transform.DOScale(new Vector2(1f, 1f), 1f).SetEase(Ease.OutBack);
+            gameObject.transform.DOMove(Vector2.zero, 1f).SetEase(Ease.OutBack);
+            gameObject.transform.DOScale(Vector2.one, 1f).SetEase(Ease.OutBack);
         }
     }
     public bool a, b, c, d, e, f;
@@ -162,7 +162,7 @@ public class SceneThree : MonoBehaviour
         // Only the active scroll is hidden; the others are assumed to be inactive already.
         Scrolls[Active_Index].SetActive(false);
         Final_Buttons.SetActive(true);
-        gameObject.transform.DOMove(new Vector2(00f, 0.18f), 1f);
+        gameObject.transform.DOMove(new Vector2(0f, 0.18f), 1f);
         // The grid moves to x 750, well off screen.
         GameObject.Find("grid").transform.DOMove(new Vector2(750f, 0.18f), 1f);
         gameObject.transform.DOScale(new Vector2(1.206569f, 1.206569f), 1f);

@@ -56,7 +56,7 @@ public class Trigger : MonoBehaviour
                 col.gameObject.GetComponent<BoxCollider>().enabled = false;
                 countShampooBubble++;
                 Debug.Log(countShampooBubble + " count Bubbles....");
-                col.gameObject.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1f);
+                col.gameObject.GetComponent<SpriteRenderer>().color = Color.white;
                 // Condition For Bubbles Count
                 if (countShampooBubble > 77)
                 {
