@@ -18,7 +18,6 @@ public class Click_Particle_Script : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(0))
         {                         
-            mouseposition = Input.mousePosition;
             mousex = Input.mousePosition.x;
             mousey = Input.mousePosition.y;
             // Only x and y of the world point are kept, and the local z becomes 0.

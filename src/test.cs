@@ -36,7 +36,7 @@ public class test : MonoBehaviour {
                 offset = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
 
                 // One copy for each press of the button.
-                GameObject go = Instantiate(DPM, new Vector3(offset.x, offset.y, 0), Quaternion.identity);
+                Instantiate(DPM, new Vector3(offset.x, offset.y, 0), Quaternion.identity);
             }
         }
     }
