@@ -101,8 +101,7 @@ public class Shower_Trigger : MonoBehaviour
         }
     }
     /// <summary>
-    /// Leaving only stops the lemon animation on an object named "shower2"; the shampoo branches do
-    /// nothing.
+    /// Leaving only stops the lemon animation on an object named "shower2".
     /// </summary>
     void OnTriggerExit(Collider col)         
     {
@@ -111,19 +110,6 @@ public class Shower_Trigger : MonoBehaviour
             if (col.gameObject.name == "lemon_mask")
             {
                 col.gameObject.GetComponent<Animator>().enabled = false;
-            }
-        }
-        if (this.gameObject.transform.name == "collider_s1")
-        {
-            if (col.gameObject.tag == "shampoo_bubble")
-            {
-
-            }
-        }
-        if (this.gameObject.transform.name == "collider_s1")
-        {
-            if (col.gameObject.tag == "shampoo_bubble")
-            {
             }
         }
     } 

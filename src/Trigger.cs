@@ -302,12 +302,6 @@ public class Trigger : MonoBehaviour
 
             }
         }
-        if (this.gameObject.transform.name == "t_collider")
-        {
-            if (col.gameObject.tag == "hair")
-            {
-            }
-        }
         if (this.gameObject.transform.name == "pimple_collider")
         {
             if (col.gameObject.transform.tag == "pinple")
